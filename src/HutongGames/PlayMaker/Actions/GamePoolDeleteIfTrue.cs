@@ -1,0 +1,29 @@
+using UnityEngine;
+using HutongGames.PlayMaker;
+
+namespace HutongGames.PlayMaker.Actions {
+	public class GamePoolDeleteIfTrue : FsmStateAction {
+		[RequiredField]
+		public FsmOwnerDefault gameObject;
+		[RequiredField]
+		[ObjectType(typeof(_GamePool.Type))]
+		public FsmEnum objectType;
+		[RequiredField]
+		public FsmBool condition;
+
+		public override void OnEnter() {
+			GameObject go = Fsm.GetOwnerDefaultTarget(gameObject);
+			if (condition.Value) {
+				MonoSingleton<_GamePool>.Instance.Delete((_GamePool.Type)objectType.Value, go);
+			}
+
+			Finish();
+		}
+
+		public override void Reset() {
+			gameObject = null;
+			objectType = null;
+			condition = null;
+		}
+	}
+}

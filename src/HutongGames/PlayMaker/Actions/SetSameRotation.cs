@@ -1,0 +1,60 @@
+using UnityEngine;
+
+namespace HutongGames.PlayMaker.Actions
+{
+    [ActionCategory(ActionCategory.Transform)]
+    [Tooltip("")]
+    public class SetSameRotation : FsmStateAction
+    {
+        [RequiredField]
+        public FsmOwnerDefault gameObject;
+
+        [RequiredField]
+        public FsmGameObject target;
+
+        public bool everyFrame;
+
+        Transform oTranform;
+        
+        public override void OnEnter()
+        {
+            var go = Fsm.GetOwnerDefaultTarget(gameObject);
+            if (go != null)
+            {
+                oTranform = go.transform;
+                Set();
+            }
+            
+            if (!everyFrame)
+            {
+                Finish();
+            }
+        }
+
+        void Set()
+        {
+            if (oTranform != null)
+            {
+                Transform tTransform = target.GetTransform();
+                if(tTransform != null)
+                {
+                    oTranform.rotation = tTransform.rotation;
+                }
+            }
+        }
+        
+        public override void Reset()
+        {
+            gameObject = null;
+            target = null;
+            oTranform = null;
+            everyFrame = false;
+        }
+
+        public override void OnUpdate()
+        {
+            if (everyFrame) Set();
+        }
+    }
+
+}

@@ -1,0 +1,75 @@
+using UnityEngine;
+using DG.Tweening;
+using HutongGames.PlayMaker;
+
+namespace HutongGames.PlayMaker.Actions
+{
+	public class SimpleDOTweenRotate : FsmStateAction
+	{
+        [RequiredField]
+        public FsmOwnerDefault gameObject;
+		
+        [RequiredField]
+		public FsmVector3 destination;
+		
+        [RequiredField]
+        public FsmFloat duration;
+		
+        [ObjectType(typeof(Ease))]
+        public FsmEnum easeType;
+        
+        [ObjectType(typeof(LoopType))]
+        public FsmEnum loopType;
+        public int loops;
+        public FsmEvent onComplete;
+        public bool relative;
+        public bool speedBased;
+		public bool ignoreTimeScale;
+		public bool stopWhenExit = true;
+		
+		private Tweener tweener;
+
+		public override void OnEnter()
+		{
+            GameObject go = Fsm.GetOwnerDefaultTarget(gameObject);
+
+            if(go != null)
+            {
+                tweener = go.transform.DORotate(destination.Value, duration.Value).SetRelative().SetEase((Ease)easeType.Value).SetRelative(relative).SetSpeedBased(speedBased).SetUpdate(ignoreTimeScale).OnComplete(OnComplete);
+
+                if (!loopType.IsNone)
+                {
+                    tweener.SetLoops(loops, (LoopType)loopType.Value);
+                }
+            }
+			
+			Finish();
+		}
+
+        void OnComplete()
+        {
+            Fsm.Event(onComplete);
+        }
+
+		public override void OnExit()
+		{
+			if(stopWhenExit && tweener != null)
+			{
+				tweener.Kill();
+				tweener = null;
+			}
+		}
+
+		public override void Reset()
+		{
+			gameObject = null;
+            destination = null;
+			duration = null;
+            easeType = null;
+            onComplete = null;
+            relative = false;
+			speedBased = false;
+			stopWhenExit = true;
+        }
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using Grids=SELDELOR;
+
+/*
+ _GridMap collection of cells represented by a single GameObject.
+ */ 
+
+public class _CellDictionary : _Dictionary<Grids.Index,GameObject>{
+	//blank for serialization
+}

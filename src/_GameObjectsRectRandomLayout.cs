@@ -1,0 +1,15 @@
+/*
+ * Places each object at a random point inside rect in its parent's local space, ignoring the
+ * index.
+ */
+using UnityEngine;
+using SELDELOR;
+
+public class _GameObjectsRectRandomLayout : _GameObjectsLayout {
+	public Rect rect;
+
+	public override void LayOut (int unitIndex, GameObject unit)
+	{
+		unit.transform.localPosition = RectHelper.RandomPoint(rect);
+	}
+}
