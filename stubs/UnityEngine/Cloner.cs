@@ -40,7 +40,7 @@ namespace UnityEngine {
             }
             if (position.HasValue) rt.position = position.Value;
             if (rotation.HasValue) rt.rotation = rotation.Value;
-            Host.AwakeTree(root);
+            Host.Activate(root);
             return (T)map[original];
         }
 

@@ -18,7 +18,10 @@ namespace UnityEngine {
 
     public class Behaviour : Component {
         [SerializeField] bool m_Enabled = true;
-        public bool enabled { get => m_Enabled; set => m_Enabled = value; }
+        public bool enabled {
+            get => m_Enabled;
+            set { if (m_Enabled != value) { m_Enabled = value; Host.EnabledChanged(this); } }
+        }
         public bool isActiveAndEnabled => m_Enabled && !destroyed && gameObject.activeInHierarchy;
     }
 

@@ -33,12 +33,10 @@ namespace UnityEngine {
 
         public void SetActive(bool value) {
             if (m_Active == value) return;
+            bool was = activeInHierarchy;
             m_Active = value;
-            if (value) {
-                if (activeInHierarchy) Host.AwakeTree(this);
-            } else {
-                Host.StopCoroutinesInTree(this);
-            }
+            if (!was && activeInHierarchy) Host.Activate(this);
+            else if (was && !activeInHierarchy) Host.Deactivate(this);
         }
 
         public Component GetComponent(Type type) {

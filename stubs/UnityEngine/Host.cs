@@ -88,19 +88,29 @@ namespace UnityEngine {
                 }
         }
 
+        // Awake (once) and OnEnable for a component that becomes active; OnEnable only for an enabled behaviour.
         internal static void Awake(Component c) {
-            if (c.awoken) return;
-            c.awoken = true;
-            if (c is MonoBehaviour) Call(c, "Awake");
+            if (!c.awoken) {
+                c.awoken = true;
+                if (c is MonoBehaviour) Call(c, "Awake");
+            }
+            if (c is MonoBehaviour b && b.enabled && !b.destroyed) Call(b, "OnEnable");
         }
-        internal static void AwakeTree(GameObject go) {
+        internal static void Activate(GameObject go) {
             if (go.destroyed || !go.activeInHierarchy) return;
             foreach (Component c in go.components.ToArray()) if (!c.destroyed) Awake(c);
-            foreach (Transform t in go.transform.children.ToArray()) AwakeTree(t.gameObject);
+            foreach (Transform t in go.transform.children.ToArray()) Activate(t.gameObject);
         }
-        internal static void StopCoroutinesInTree(GameObject go) {
-            foreach (Component c in go.components) (c as MonoBehaviour)?.StopAllCoroutines();
-            foreach (Transform t in go.transform.children) StopCoroutinesInTree(t.gameObject);
+        internal static void Deactivate(GameObject go) {
+            foreach (Component c in go.components.ToArray())
+                if (c is MonoBehaviour b && b.awoken) {
+                    b.StopAllCoroutines();
+                    if (b.enabled) Call(b, "OnDisable");
+                }
+            foreach (Transform t in go.transform.children.ToArray()) if (t.gameObject.m_Active) Deactivate(t.gameObject);
+        }
+        internal static void EnabledChanged(Behaviour b) {
+            if (b is MonoBehaviour && b.awoken && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, b.enabled ? "OnEnable" : "OnDisable");
         }
 
         // Calls the one-parameter method `message` on every MonoBehaviour of go.
@@ -155,6 +165,7 @@ namespace UnityEngine {
         static void DestroyComponent(Component c) {
             if (c is MonoBehaviour b) {
                 b.StopAllCoroutines();
+                if (b.awoken && b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnDisable");
                 if (b.awoken) Call(b, "OnDestroy");
             }
             c.destroyed = true;

@@ -55,8 +55,8 @@ namespace UnityEngine {
                 Vector3 ps = p == null ? Vector3.one : p.lossyScale;
                 m_LocalScale = new Vector3(ps.x == 0 ? 0 : scale.x / ps.x, ps.y == 0 ? 0 : scale.y / ps.y, ps.z == 0 ? 0 : scale.z / ps.z);
             }
-            if (!wasActive && gameObject.activeInHierarchy) Host.AwakeTree(gameObject);
-            else if (wasActive && !gameObject.activeInHierarchy) Host.StopCoroutinesInTree(gameObject);
+            if (!wasActive && gameObject.activeInHierarchy) Host.Activate(gameObject);
+            else if (wasActive && !gameObject.activeInHierarchy) Host.Deactivate(gameObject);
         }
         public void SetParent(Transform p) => SetParent(p, true);
 

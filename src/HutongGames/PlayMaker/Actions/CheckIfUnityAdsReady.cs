@@ -1,4 +1,5 @@
 namespace HutongGames.PlayMaker.Actions {
+  using UnityEngine.Advertisements;
 
   public class CheckIfUnityAdsReady : FsmStateAction {
     [RequiredField]
@@ -6,5 +7,14 @@ namespace HutongGames.PlayMaker.Actions {
     [RequiredField]
     public FsmEvent eventIfReady;
     public bool everyFrame;
+
+    public override void OnEnter () {
+      OnUpdate ();
+      if (!everyFrame) Finish ();
+    }
+
+    public override void OnUpdate () {
+      if (Advertisement.IsReady (placementId.Value)) Fsm.Event (eventIfReady);
+    }
   }
 }

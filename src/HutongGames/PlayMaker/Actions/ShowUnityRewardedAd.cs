@@ -1,4 +1,5 @@
 namespace HutongGames.PlayMaker.Actions {
+  using UnityEngine.Advertisements;
 
   public class ShowUnityRewardedAd : FsmStateAction {
     public FsmEvent eventFinished;
@@ -9,6 +10,12 @@ namespace HutongGames.PlayMaker.Actions {
     public FsmString placementId;
 
     public override void OnEnter () {
+      Advertisement.Show (placementId.Value, new ShowOptions { resultCallback = HandleShowResult });
+    }
+
+    void HandleShowResult (ShowResult result) {
+      Fsm.Event (result == ShowResult.Finished ? eventFinished : result == ShowResult.Skipped ? eventSkipped : eventFailed);
+      Finish ();
     }
 
     public override void Reset () {
