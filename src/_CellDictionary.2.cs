@@ -3,6 +3,6 @@ using UnityEngine;
 using UnityEngine.Events;
 
 [Serializable]
-public class _CellDictionary : SerializableDictionary<SELDELOR.Index, GameObject>
+public partial class _CellDictionary : _Dictionary<SELDELOR.Index, GameObject>
 {
 }

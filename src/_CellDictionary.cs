@@ -5,6 +5,6 @@ using Grids=SELDELOR;
  _GridMap collection of cells represented by a single GameObject.
  */ 
 
-public class _CellDictionary : _Dictionary<Grids.Index,GameObject>{
+public partial class _CellDictionary : _Dictionary<Grids.Index,GameObject>{
 	//blank for serialization
 }

@@ -28,15 +28,13 @@ public class _DebugDrawOrientationRay : MonoBehaviour {
 			p = transform.right;
 			break;
 		case Orientation.left:
-			p = transform.right;
-			p.x *= -1;
+			p = -transform.right;
 			break;
 		case Orientation.up:
 			p = transform.up;
 			break;
 		case Orientation.down:
-			p = transform.up;
-			p.y *= -1;
+			p = -transform.up;
 			break;
 		}
 

@@ -18,6 +18,8 @@ public class _GridCoords : MonoBehaviour
     public void Reset(IndexAndRect space)
     {
         this.space = space;
+        thisTransform = transform;
+        lastPos = thisTransform.position;
     }
 
     public void Reset(Index index, Rect rectAtIndex)

@@ -20,7 +20,7 @@ public class _SimpleTileBuilder : TileBuilder
 				renderer.sortingLayerName = sortingLayerName;
 				renderer.sortingOrder = index;
 				tileScript.size = sprite.bounds.size;
-				tileScript.pivot = sprite.pivot;
+				tileScript.pivot = sprite.pivot / sprite.pixelsPerUnit;
 			}
 		}
 	}

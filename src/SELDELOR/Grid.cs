@@ -128,15 +128,15 @@ namespace SELDELOR
 
         public int RoundX(int x)
         {
-            int tmp = Math.Max(MinColumn(), x);
-            tmp = Math.Min(MaxColumn(), tmp);
+            int tmp = System.Math.Max(MinColumn(), x);
+            tmp = System.Math.Min(MaxColumn(), tmp);
             return tmp;
         }
 
         public int RoundY(int y)
         {
-            int tmp = Math.Max(MinRow(), y);
-            tmp = Math.Min(MaxRow(), tmp);
+            int tmp = System.Math.Max(MinRow(), y);
+            tmp = System.Math.Min(MaxRow(), tmp);
             return tmp;
         }
 
@@ -274,7 +274,7 @@ namespace SELDELOR
         {
             Index origin = this.BottomLeft().UpperRight();
             origin = this.Round(origin);
-            Index size = new Index(Math.Max(0, this.size.x - 2), Math.Max(0, this.size.y - 2));
+            Index size = new Index(System.Math.Max(0, this.size.x - 2), System.Math.Max(0, this.size.y - 2));
             return new Grid(origin, size);
         }
 

@@ -12,7 +12,7 @@ namespace SELDELOR
 		#region constructors
 
 		public Progressor() : base() { }
-		public Progressor(int min, int max) : base() { from = min; to = max; }
+		public Progressor(int min, int max) : base() { from = min; to = max; progress = min; }
 		#endregion
 		#region IProgress implementation
 

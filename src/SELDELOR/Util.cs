@@ -203,5 +203,43 @@ namespace SELDELOR
 }//namespace SELDELOR
 public class LineRectIntersection
 {
-	
+	// Where the segment from `from` to `to` leaves rect (Liang-Barsky clipping); false when it
+	// never is inside rect or does not leave it before `to`.
+	public static bool ExitPoint(Vector2 from, Vector2 to, Rect rect, out Vector2 point)
+	{
+		point = to;
+		Vector2 d = to - from;
+		float[] p = { -d.x, d.x, -d.y, d.y };
+		float[] q = { from.x - rect.xMin, rect.xMax - from.x, from.y - rect.yMin, rect.yMax - from.y };
+		float t0 = 0.0f;
+		float t1 = 1.0f;
+		for(int i = 0; i < 4; ++i)
+		{
+			if(p[i] == 0.0f)
+			{
+				if(q[i] < 0.0f)
+				{
+					return false;
+				}
+			}
+			else
+			{
+				float t = q[i] / p[i];
+				if(p[i] < 0.0f)
+				{
+					t0 = Mathf.Max(t0, t);
+				}
+				else
+				{
+					t1 = Mathf.Min(t1, t);
+				}
+			}
+		}
+		if(t0 > t1 || t1 >= 1.0f)
+		{
+			return false;
+		}
+		point = from + d * t1;
+		return true;
+	}
 }

@@ -44,22 +44,22 @@ namespace SELDELOR
 			return AngleRadians(to) - AngleRadians(from);
 		}
 
-		public static void FlipX(Vector2 value)
+		public static void FlipX(ref Vector2 value)
 		{
 			value.x *= -1;
 		}
 
-		public static void FlipY(Vector2 value)
+		public static void FlipY(ref Vector2 value)
 		{
 			value.y *= -1;
 		}
 
-		public static void FlipX(Vector3 value)
+		public static void FlipX(ref Vector3 value)
 		{
 			value.x *= -1;
 		}
 
-		public static void FlipY(Vector3 value)
+		public static void FlipY(ref Vector3 value)
 		{
 			value.y *= -1;
 		}

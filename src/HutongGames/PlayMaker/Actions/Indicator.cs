@@ -34,15 +34,27 @@ namespace HutongGames.PlayMaker.Actions {
 			Rect r = Camera.main.OrthographicViewRect();
 			Transform t = to.GetTransform();
 			if (t != null) {
-				b = r.Contains(t.position);
+				b = !r.Contains(t.position);
 			}
 
 			return b;
 		}
 
 		public override void OnUpdate() {
-			if (IsTargetInvisible()) {
+			if (iTransform == null || indicatorSR == null) {
+				return;
 			}
+			bool show = false;
+			Transform f = from.GetTransform();
+			if (IsTargetInvisible() && f != null) {
+				// The indicator sits where the line from `from` to the target leaves the view.
+				Vector2 p;
+				if (LineRectIntersection.ExitPoint(f.position, to.GetTransform().position, Camera.main.OrthographicViewRect(), out p)) {
+					iTransform.position = new Vector3(p.x, p.y, iTransform.position.z);
+					show = true;
+				}
+			}
+			indicatorSR.enabled = show;
 		}
 	}
 }

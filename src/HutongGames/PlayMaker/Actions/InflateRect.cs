@@ -18,7 +18,7 @@ namespace HutongGames.PlayMaker.Actions
 
         public override void OnEnter()
         {
-            storeRect.Value = rect.Value.InflateRect(extent.Value);
+            storeRect.Value = RectHelper.InflateRect(rect.Value, extent.Value);
             Finish();
         }
 

@@ -7,7 +7,7 @@ namespace HutongGames.PlayMaker.Actions {
     public bool mute = true;
 
     public override void OnEnter () {
-      listener.enabled = mute;
+      listener.enabled = !mute;
       Finish ();
     }
 

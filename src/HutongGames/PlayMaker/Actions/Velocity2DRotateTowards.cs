@@ -23,6 +23,11 @@ namespace HutongGames.PlayMaker.Actions
 		Transform tTransform;
 		Rigidbody2D body;
 
+		public override void OnPreprocess ()
+		{
+			Fsm.HandleFixedUpdate = true;
+		}
+
 		public override void OnEnter ()
 		{
 			var go = Fsm.GetOwnerDefaultTarget (gameObject);

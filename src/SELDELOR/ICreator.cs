@@ -1,0 +1,6 @@
+namespace SELDELOR {
+	public interface ICreator<T> {
+		T New();
+		void Delete(T o);
+	}
+}

@@ -1,0 +1,6 @@
+namespace SELDELOR {
+	public interface IInitializer<T> {
+		void Initialize(T t);
+		void Uninitialize(T t);
+	}
+}

@@ -1,0 +1,5 @@
+namespace SELDELOR {
+	public interface IResettable {
+		void Reset();
+	}
+}

@@ -1,0 +1,8 @@
+namespace TP
+{
+    public enum IntervalType
+    {
+        Open,
+        Closed
+    }
+}
