@@ -62,6 +62,8 @@ namespace UnityEngine {
             Lines.Clear();
             Exceptions.Clear();
             Input.held.Clear();
+            Screen.width = 1080;
+            Screen.height = 1920;
             Time.Reset();
             Cleared();
         }
@@ -156,19 +158,23 @@ namespace UnityEngine {
                 }
             }
         }
-        static void DestroyTree(GameObject go) {
-            foreach (Transform t in go.transform.children.ToArray()) DestroyTree(t.gameObject);
-            foreach (Component c in go.components.ToArray()) DestroyComponent(c);
-            go.destroyed = true;
-            objects.Remove(go);
+        // The whole tree hears OnDisable/OnDestroy before any part of it reads as destroyed.
+        static void DestroyTree(GameObject go) { DestroyTree(go, false); DestroyTree(go, true); }
+        static void DestroyTree(GameObject go, bool mark) {
+            foreach (Transform t in go.transform.children.ToArray()) DestroyTree(t.gameObject, mark);
+            foreach (Component c in go.components.ToArray()) if (mark) c.destroyed = true; else SendDestroy(c);
+            if (mark) { go.destroyed = true; objects.Remove(go); }
         }
         static void DestroyComponent(Component c) {
+            SendDestroy(c);
+            c.destroyed = true;
+        }
+        static void SendDestroy(Component c) {
             if (c is MonoBehaviour b) {
                 b.StopAllCoroutines();
                 if (b.awoken && b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnDisable");
                 if (b.awoken) Call(b, "OnDestroy");
             }
-            c.destroyed = true;
         }
     }
 
