@@ -21,7 +21,7 @@ namespace SELDELOR {
 		}
 
 		public override T New() {
-			return this.cache == null ? default(T) : this.cache.New();
+			return this.cache == null ? base.New() : this.cache.New();
 		}
 
 		public override void Delete(T t) {

@@ -54,5 +54,9 @@ namespace SELDELOR {
 			get { return quaternion; }
 			set { quaternion = value; }
 		}
+
+		public override T New() {
+			return this.Prefab == null ? null : (T)GameObject.Instantiate(this.Prefab, this.position, this.quaternion);
+		}
 	}
 }
