@@ -60,6 +60,5 @@ namespace UnityEngine {
 
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
             Host.objects.Where(o => !o.destroyed && o.tag == tag && o.activeInHierarchy).ToArray();
-        public bool CompareTag(string t) => tag == t;
     }
 }

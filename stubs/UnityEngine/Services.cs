@@ -73,7 +73,6 @@ namespace UnityEngine {
         public static int GetInt(string key, int defaultValue) => Values.TryGetValue(key, out int v) ? v : defaultValue;
         public static int GetInt(string key) => GetInt(key, 0);
         public static void SetInt(string key, int value) => Values[key] = value;
-        public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void Save() {
             var lines = new List<string>();
             foreach (var kv in Values) lines.Add(kv.Key + "\t" + kv.Value.ToString(CultureInfo.InvariantCulture));
