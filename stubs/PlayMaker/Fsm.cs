@@ -111,6 +111,10 @@ namespace HutongGames.PlayMaker {
             }
             foreach (var s in States)
                 foreach (var a in s.Actions) a.OnPreprocess();
+            EnterStartState();
+        }
+
+        void EnterStartState() {
             var start = FindState(StartState) ?? (States.Length > 0 ? States[0] : null);
             if (start != null) EnterState(start);
         }
@@ -191,8 +195,7 @@ namespace HutongGames.PlayMaker {
 
         internal void Enable() {
             if (!Started || ActiveState != null) return;
-            var start = FindState(StartState) ?? (States.Length > 0 ? States[0] : null);
-            if (start != null) EnterState(start);
+            EnterStartState();
         }
     }
 }

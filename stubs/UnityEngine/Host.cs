@@ -115,10 +115,10 @@ namespace UnityEngine {
             if (b is MonoBehaviour && b.awoken && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, b.enabled ? "OnEnable" : "OnDisable");
         }
 
-        // Calls the one-parameter method `message` on every MonoBehaviour of go.
-        internal static void Send(GameObject go, string message, object arg) {
+        // Calls the method `message` taking these arguments on every MonoBehaviour of go.
+        internal static void Send(GameObject go, string message, params object[] args) {
             foreach (Component c in go.components.ToArray())
-                if (c is MonoBehaviour && !c.destroyed) Call(c, message, arg);
+                if (c is MonoBehaviour && !c.destroyed) Call(c, message, args);
         }
 
         static void Call(Component c, string name, params object[] args) {

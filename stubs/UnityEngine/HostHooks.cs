@@ -16,11 +16,5 @@ namespace UnityEngine {
             AudioSource.Clear();
             ParticleSystem.Clear();
         }
-
-        // Calls the parameterless method `message` on every MonoBehaviour of go.
-        internal static void SendPlain(GameObject go, string message) {
-            foreach (Component c in go.components.ToArray())
-                if (c is MonoBehaviour && !c.destroyed) Call(c, message);
-        }
     }
 }

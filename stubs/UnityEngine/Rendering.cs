@@ -80,7 +80,7 @@ namespace UnityEngine {
             List<Renderer> gone = visible.Where(r => !now.Contains(r)).ToList();
             visible = now;
             foreach (Renderer r in gone)
-                if (r && r.gameObject) Host.SendPlain(r.gameObject, "OnBecameInvisible");
+                if (r && r.gameObject) Host.Send(r.gameObject, "OnBecameInvisible");
         }
     }
 
