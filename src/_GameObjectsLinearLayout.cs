@@ -13,15 +13,6 @@ public class _GameObjectsLinearLayout : _GameObjectsLayout {
 	void Start () {
 		LayOut();
 	}
-	
-	protected virtual void LayOut(){
-
-		if(objects != null){
-			int i = 0;
-			foreach(var o in objects)
-				LayOut(i++,o);
-		}
-	}
 
 	public override void LayOut (int unitIndex, GameObject unit)
 	{

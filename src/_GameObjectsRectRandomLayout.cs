@@ -9,11 +9,7 @@ public class _GameObjectsRectRandomLayout : _GameObjectsLayout {
 	public Rect rect;
 
 	void Start () {
-		if(objects != null){
-			int i = 0;
-			foreach(var o in objects)
-				LayOut(i++,o);
-		}
+		LayOut();
 	}
 
 	public override void LayOut (int unitIndex, GameObject unit)
