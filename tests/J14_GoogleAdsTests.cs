@@ -12,7 +12,6 @@ public class J14_GoogleAdsTests : SceneTest {
         typeof(_AdManager).GetField("loaded", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
     }
 
-    static FsmEvent E(string name) => FsmEvent.GetFsmEvent(name);
 
     [Fact]
     public void J14_interstitial_then_rewarded_video_is_shown_and_its_reward_stored() {

@@ -12,7 +12,6 @@ public class J15_UnityAdsTests : SceneTest {
         Advertisement.Shown.Clear();
     }
 
-    static FsmEvent E(string name) => FsmEvent.GetFsmEvent(name);
 
     [Fact]
     public void J15_fsm_and_button_initialize_and_show_the_rewarded_video_only_when_ready() {

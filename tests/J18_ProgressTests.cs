@@ -5,7 +5,6 @@ using UnityEngine;
 using Xunit;
 
 public class J18_ProgressTests : SceneTest {
-    static FsmEvent E(string name) => FsmEvent.GetFsmEvent(name);
 
     [Fact]
     public void J18_energy_bar_set_stepped_refilled_over_time_checked_and_reset_by_actions() {

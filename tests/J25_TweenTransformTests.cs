@@ -8,15 +8,8 @@ using Xunit;
 public abstract class MotionTest : SceneTest {
     protected static void F(int n) => Frames(n, 0.25f);
     protected static string S(PlayMakerFSM pm) => pm.Fsm.ActiveStateName;
-    protected static FsmEvent E(string name) => FsmEvent.GetFsmEvent(name);
-    protected static FsmGameObject G(GameObject go) => new FsmGameObject { Value = go };
     protected static FsmEnum Linear => new FsmEnum { Value = Ease.Linear };
     protected static FsmEnum Loop(LoopType t) => new FsmEnum { Value = t };
-    protected static GameObject At(string name, float x, float y, float z = 0) {
-        var go = new GameObject(name);
-        go.transform.position = new Vector3(x, y, z);
-        return go;
-    }
     protected static void Near(Vector3 a, float x, float y, float z = 0) =>
         Assert.True((a - new Vector3(x, y, z)).magnitude < 1e-3f, $"{a}");
 }
@@ -63,7 +56,7 @@ public class J25_TweenTransformTests : MotionTest {
 
     [Fact]
     public void J25_MoveX_and_MoveY_honour_relative_and_speedBased() {
-        var go = At("g", 1, 1);
+        var go = At(1, 1);
         Fsm(go, State("Go", new SimpleDOTweenMoveX { destination = 3f, duration = 2f, speedBased = true, easeType = Linear },
             new SimpleDOTweenMoveY { destination = 3f, duration = 1f, relative = true, easeType = Linear }));
         F(2);
@@ -74,7 +67,7 @@ public class J25_TweenTransformTests : MotionTest {
 
     [Fact]
     public void J25_LocalMove_works_in_the_parent_space_and_blendable_moves_add_up() {
-        var p = At("p", 10, 0);
+        var p = At(10, 0);
         GameObject a = new GameObject(), b = new GameObject();
         a.transform.SetParent(p.transform, false);
         b.transform.SetParent(p.transform, false);
@@ -105,7 +98,7 @@ public class J25_TweenTransformTests : MotionTest {
 
     [Fact]
     public void J25_TweenFollow_waits_for_a_target_then_reaims_when_it_moves() {
-        var target = At("t", 4, 0);
+        var target = At(4, 0);
         var v = new FsmGameObject();
         var pm = Fsm(new GameObject(), State("Follow", new TweenFollow { targetObject = v, offset = Vector3.up, easeType = Linear, duration = 1 }));
         F(2);
@@ -120,7 +113,7 @@ public class J25_TweenTransformTests : MotionTest {
 
     [Fact]
     public void J25_punch_scale_and_shake_swing_and_end_at_the_start() {
-        var t = At("g", 1, 1).transform;
+        var t = At(1, 1).transform;
         var pm = Fsm(t.gameObject, State("Hit", new SimpleDOTweenPunchScale { duration = 1f, punch = new Vector3(0.5f, 0.5f, 0) },
             new SimpleDOTweenShake { duration = 1f, strength = new Vector3(1, 1, 0), onComplete = E("DONE") }).On("DONE", "End"), State("End"));
         F(1);

@@ -7,7 +7,7 @@ public class J27_FollowAndMoveTests : MotionTest {
     [Fact]
     public void J27_move_to_a_point_drop_then_drift_with_a_synced_buddy() {
         var go = new GameObject("bug");
-        Transform t = go.transform, buddy = At("buddy", 0, 0, 1).transform;
+        Transform t = go.transform, buddy = At(0, 0, 1).transform;
         var pm = Fsm(go,
             State("To", new SimpleMoveTo { destination = new Vector3(3, 4, 0), speed = 6f, onComplete = E("ARRIVED") },
                 new SimpleFollow { follower = G(buddy.gameObject) }).On("ARRIVED", "Down"),
@@ -30,7 +30,7 @@ public class J27_FollowAndMoveTests : MotionTest {
 
     [Fact]
     public void J27_samePos_snaps_tFollow_lerps_and_SyncPosition_once_syncs_once() {
-        GameObject lead = At("lead", 1, 1), a = At("a", 5, 5, 5), t = At("t", 8, 0), b = new GameObject(), c = new GameObject();
+        GameObject lead = At(1, 1), a = At(5, 5, 5), t = At(8, 0), b = new GameObject(), c = new GameObject();
         Fsm(lead, State("S", new SimpleFollow { follower = G(a), samePos = true },
             new tFollow { follower = G(b), target = G(t), speed = 2 },
             new SyncPosition { gameObject = Target(c), target = G(t), offset = Vector3.up, everyFrame = false }));

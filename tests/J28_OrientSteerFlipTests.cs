@@ -12,11 +12,11 @@ public class J28_OrientSteerFlipTests : MotionTest {
         var body = ship.GetComponent<Rigidbody2D>();
         var wing = new GameObject();
         var pm = Fsm(ship,
-            State("Aim", new LookAtGameObject2D { target = G(At("up", 0, 5)) },
+            State("Aim", new LookAtGameObject2D { target = G(At(0, 5)) },
                 new SetVelocityAhead { speed = 3f, head = new FsmEnum { Value = Head.Right } },
                 new SetSameRotation { gameObject = Target(wing), target = G(ship) },
                 new ScaleXFlipToDestination { destination = new Vector3(-2, 0, 0) }).On("FINISHED", "Steer"),
-            State("Steer", new Velocity2DRotateTowards { target = G(At("far", 1000, 0)), rotationSpeed = 90f }));
+            State("Steer", new Velocity2DRotateTowards { target = G(At(1000, 0)), rotationSpeed = 90f }));
         F(1);
         Assert.Equal("Steer", S(pm));
         Near(ship.transform.right, 0, 1);
@@ -32,7 +32,7 @@ public class J28_OrientSteerFlipTests : MotionTest {
     public void J28_RotateTowards_turns_its_head_at_capped_speed_UpAxisLookAt2D_points_up() {
         var go = new GameObject();
         var u = new GameObject();
-        Fsm(go, State("Turn", new TransformRotateTowards { target = G(At("t", 5, 0)), rotationSpeed = 90f, head = new FsmEnum { Value = Head.Up } },
+        Fsm(go, State("Turn", new TransformRotateTowards { target = G(At(5, 0)), rotationSpeed = 90f, head = new FsmEnum { Value = Head.Up } },
             new UpAxisLookAt2D { target = Target(u), direction = new Vector2(-1, 1) }));
         F(2);
         Near(go.transform.up, 0.7071f, 0.7071f);

@@ -6,17 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 // Shorthands of the J34-J39 action tests.
-public abstract class J3xTest : SceneTest {
-    protected static FsmEvent E(string n) => FsmEvent.GetFsmEvent(n);
-    protected static FsmGameObject G(GameObject g) => new FsmGameObject { Value = g };
-    protected static GameObject At(float x, float y = 0) {
-        var go = new GameObject("o");
-        go.transform.position = new Vector3(x, y, 0);
-        return go;
-    }
-}
-
-public class J34_UITests : J3xTest {
+public class J34_UITests : SceneTest {
     static RectTransform Rt(GameObject go) => (RectTransform)go.transform;
 
     [Fact]

@@ -4,7 +4,7 @@ using HutongGames.PlayMaker.Actions;
 using UnityEngine;
 using Xunit;
 
-public class J35_RandomValuesTests : J3xTest {
+public class J35_RandomValuesTests : SceneTest {
     [Fact]
     public void J35_Random_actions_store_values_in_their_ranges_and_everyFrame_rolls_again() {
         FsmFloat speed = new FsmFloat(), sign = new FsmFloat();

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using T = _GamePool.Type;
 
-public class J36_VariablesAndTestsTests : J3xTest {
+public class J36_VariablesAndTestsTests : SceneTest {
     static FsmEnum En(T t) => new FsmEnum { Value = t };
     static T V(FsmEnum e) => (T)e.Value;
 

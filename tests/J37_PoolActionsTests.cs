@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using T = _GamePool.Type;
 
-public class J37_PoolActionsTests : J3xTest {
+public class J37_PoolActionsTests : SceneTest {
     static FsmEnum Gem => new FsmEnum { Value = T.Gem };
     static int Live => GameObject.FindGameObjectsWithTag("Gem").Length;
 

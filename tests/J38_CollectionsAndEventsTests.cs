@@ -4,7 +4,7 @@ using HutongGames.PlayMaker.Actions;
 using UnityEngine;
 using Xunit;
 
-public class J38_CollectionsAndEventsTests : J3xTest {
+public class J38_CollectionsAndEventsTests : SceneTest {
     // An FSM that goes from Idle to Hit on HIT.
     static PlayMakerFSM Rx(GameObject go, string name = "FSM", params FsmStateAction[] idle) {
         var pm = Fsm(go, State("Idle", idle).On("HIT", "Hit"), State("Hit"));

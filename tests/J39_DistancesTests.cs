@@ -3,7 +3,7 @@ using HutongGames.PlayMaker.Actions;
 using UnityEngine;
 using Xunit;
 
-public class J39_DistancesTests : J3xTest {
+public class J39_DistancesTests : SceneTest {
     [Fact]
     public void J39_Guard_watches_an_enemy_alerts_when_near_and_gives_up_when_it_leaves() {
         GameObject guard = At(0), enemy = At(5);

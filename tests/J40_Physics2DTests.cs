@@ -4,7 +4,6 @@ using UnityEngine;
 using Xunit;
 
 public class J40_Physics2DTests : SceneTest {
-    static FsmEvent E(string n) => FsmEvent.GetFsmEvent(n);
     static GameObject At(string name, int layer, float x, float y, params System.Type[] c) {
         var go = new GameObject(name, c) { layer = layer };
         go.transform.position = new Vector3(x, y, 0);

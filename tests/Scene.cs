@@ -42,6 +42,16 @@ public abstract class SceneTest : IDisposable {
         return pm;
     }
 
+    protected static FsmEvent E(string name) => FsmEvent.GetFsmEvent(name);
+    protected static FsmGameObject G(GameObject go) => new FsmGameObject { Value = go };
+
+    // A plain object at (x, y, z).
+    protected static GameObject At(float x, float y = 0, float z = 0) {
+        var go = new GameObject("o");
+        go.transform.position = new Vector3(x, y, z);
+        return go;
+    }
+
     protected static FsmState State(string name, params FsmStateAction[] actions) => new FsmState { Name = name, Actions = actions };
 
     protected static FsmOwnerDefault Target(GameObject go) => new FsmOwnerDefault {
