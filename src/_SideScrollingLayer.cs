@@ -69,7 +69,7 @@ public class _SideScrollingLayer : MonoBehaviour
 	}
 	void TileLeftward(Rect viewRect)
 	{
-		while(firstTileLeft >= viewRect.xMin)
+		while(firstTileLeft > viewRect.xMin)
 		{
 			ITile newTile = NewTile(firstTileIndex - 1);
 			if(newTile != null)
@@ -84,7 +84,7 @@ public class _SideScrollingLayer : MonoBehaviour
 	}
 	void TileRightward(Rect viewRect)
 	{
-		while(lastTileRight <= viewRect.xMax)
+		while(lastTileRight < viewRect.xMax)
 		{	
 			ITile newTile = NewTile(lastTileIndex + 1);
 			if(newTile != null)

@@ -94,4 +94,23 @@ public class J09_SideScrollingTilesTests : SceneTest {
         got = new[] { -1, 1, 2, 3, 4 }.Select(i => { walls.Build(i, tile); return sr.sprite; }).ToArray();
         Assert.Equal(new[] { s, l, f, l, f }, got);
     }
+
+    class CountingBuilder : _SimpleTileBuilder {
+        public int builds;
+        public override void Build(int index, GameObject tile) { builds++; base.Build(index, tile); }
+    }
+
+    [Fact]
+    public void J09_A_resting_camera_whose_view_edges_lie_on_tile_edges_keeps_its_tiles() {
+        (Screen.width, Screen.height) = (1600, 900);
+        MainCamera(4.5f, -6); // view x -14 .. 2
+        var b = Layer<CountingBuilder>(out var layer);
+        b.sprites = new[] { Sp(200) };
+        Frames(1);
+        var xs = Xs(layer);
+        int builds = b.builds;
+        Frames(10);
+        Assert.Equal(xs, Xs(layer));
+        Assert.Equal(builds, b.builds);
+    }
 }

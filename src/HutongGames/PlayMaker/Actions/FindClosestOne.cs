@@ -41,19 +41,17 @@ namespace HutongGames.PlayMaker.Actions
                         coroutine = StartCoroutine(DoFind());
                     else
                         DoFind();
+                    Find();
                 }
             }
-
-            if (coroutine == null)
-                Find();
         }
 
         System.Collections.IEnumerator DoFind()
         {
             while (true)
             {
-                Find();
                 yield return new UnityEngine.WaitForSeconds(interval.Value);
+                Find();
             }
         }
 
