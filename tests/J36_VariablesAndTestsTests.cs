@@ -49,4 +49,15 @@ public class J36_VariablesAndTestsTests : SceneTest {
         Frames(1);
         Assert.Equal((T.Score, T.Missile, T.Missile, T.Missile), (V(next), V(prev), V(wrap), V(miss)));
     }
+
+    [Fact]
+    public void J36_SendBoolEvent_reaches_the_object_held_in_an_fsm_variable() {
+        var lamp = Fsm(At(0), State("Off").On("ON", "On"), State("On"));
+        var pm = Fsm(At(0), State("Switch", new SendBoolEvent { condition = true, ifTrue = E("ON"), target = new FsmEventTarget {
+            target = EventTarget.GameObject,
+            gameObject = new FsmOwnerDefault { OwnerOption = OwnerDefaultOption.SpecifyGameObject, GameObject = new FsmGameObject("lampVar") } } }));
+        pm.Fsm.Variables.GameObjectVariables = new[] { new FsmGameObject("lampVar") { Value = lamp.gameObject } };
+        Frames(1);
+        Assert.Equal("On", lamp.Fsm.ActiveStateName);
+    }
 }

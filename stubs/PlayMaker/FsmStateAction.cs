@@ -82,7 +82,7 @@ namespace HutongGames.PlayMaker {
 
 namespace HutongGames.PlayMaker.Internal {
     // Gives an action's Fsm* fields their start values: null ones become None values, named ones the
-    // FSM's variable of that name (so actions share it), also inside arrays and FsmOwnerDefault.
+    // FSM's variable of that name (so actions share it), also inside arrays, FsmOwnerDefault and FsmEventTarget.
     internal static class FsmBinder {
         internal static void Bind(FsmStateAction action, FsmVariables vars) {
             for (var t = action.GetType(); t != null && t != typeof(object); t = t.BaseType) {
@@ -92,9 +92,9 @@ namespace HutongGames.PlayMaker.Internal {
                     if (typeof(NamedVariable).IsAssignableFrom(ft)) {
                         f.SetValue(action, Resolve((NamedVariable)f.GetValue(action), ft, f, vars));
                     } else if (ft == typeof(FsmOwnerDefault)) {
-                        var od = (FsmOwnerDefault)f.GetValue(action) ?? new FsmOwnerDefault();
-                        od.GameObject = (FsmGameObject)Resolve(od.GameObject, typeof(FsmGameObject), null, vars);
-                        f.SetValue(action, od);
+                        f.SetValue(action, BindOwner((FsmOwnerDefault)f.GetValue(action), vars));
+                    } else if (ft == typeof(FsmEventTarget) && f.GetValue(action) is FsmEventTarget target) {
+                        target.gameObject = BindOwner(target.gameObject, vars);
                     } else if (ft.IsArray && typeof(NamedVariable).IsAssignableFrom(ft.GetElementType())) {
                         var et = ft.GetElementType();
                         var array = (System.Array)f.GetValue(action) ?? System.Array.CreateInstance(et, 0);
@@ -104,6 +104,12 @@ namespace HutongGames.PlayMaker.Internal {
                     }
                 }
             }
+        }
+
+        static FsmOwnerDefault BindOwner(FsmOwnerDefault od, FsmVariables vars) {
+            od = od ?? new FsmOwnerDefault();
+            od.GameObject = (FsmGameObject)Resolve(od.GameObject, typeof(FsmGameObject), null, vars);
+            return od;
         }
 
         static NamedVariable Resolve(NamedVariable v, System.Type type, FieldInfo field, FsmVariables vars) {
