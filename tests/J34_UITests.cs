@@ -11,6 +11,7 @@ public class J34_UITests : SceneTest {
 
     [Fact]
     public void J34_UI_actions_fill_a_label_then_set_and_hide_an_icon() {
+        var culture = CultureInfo.CurrentCulture;
         CultureInfo.CurrentCulture = new CultureInfo("en-US");
         var label = new GameObject("label", typeof(RectTransform));
         var text = label.AddComponent<Text>();
@@ -29,7 +30,7 @@ public class J34_UITests : SceneTest {
                 new SetRectTransformHeight { gameObject = Target(icon), height = 50 }).On("SHOW", "Shown"),
             State("Shown", new SetBoolImage { button = Target(icon), trueImage = on, falseImage = coin, value = true },
                 new HideUIImage { gameObject = Target(icon), hide = true }));
-        Frames(1);
+        try { Frames(1); } finally { CultureInfo.CurrentCulture = culture; }
         Assert.Equal(("1,234,567", "$1,500", Color.yellow), (text.text, price.Value, text.color));
         Assert.Equal(new Vector2(10, -40), Rt(label).anchoredPosition);
         Assert.Equal(("Icon", coin, new Vector2(64, 50)), (pm.Fsm.ActiveStateName, image.sprite, Rt(icon).sizeDelta));

@@ -28,12 +28,13 @@ public class J39_DistancesTests : SceneTest {
     [Fact]
     public void J39_Unset_limits_send_nothing_and_a_single_check_does_not_repeat() {
         var enemy = At(2);
-        var pm = Fsm(At(0), State("Check", new CheckDistance { target2 = G(enemy), eventLonger = E("FAR"), eventShoter = E("NEAR") },
-            new CheckDistance { target2 = G(enemy), longerThan = 3, eventLonger = E("FAR") })
-            .On("FAR", "X").On("NEAR", "X"), State("X"));
+        PlayMakerFSM Checker(params FsmStateAction[] checks) => Fsm(At(0), State("Check", checks).On("FAR", "X").On("NEAR", "X"), State("X"));
+        var pm = Checker(new CheckDistance { target2 = G(enemy), eventLonger = E("FAR"), eventShoter = E("NEAR") },
+            new CheckDistance { target2 = G(enemy), longerThan = 3, eventLonger = E("FAR") });
+        var witness = Checker(new CheckDistance { target2 = G(enemy), longerThan = 1, eventLonger = E("FAR") });
         Frames(1);
         enemy.transform.position = new Vector3(10, 0, 0);
         Frames(2);
-        Assert.Equal("Check", pm.Fsm.ActiveStateName);
+        Assert.Equal(("Check", "X"), (pm.Fsm.ActiveStateName, witness.Fsm.ActiveStateName));
     }
 }

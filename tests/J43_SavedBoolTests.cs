@@ -23,9 +23,10 @@ public class J43_SavedBoolTests : SceneTest {
 
     [Fact]
     public void J43_PlayerPrefsGetBool_keeps_the_variables_value_for_a_missing_key() {
-        var hint = new FsmBool("hint") { Value = true };
-        Fsm(new GameObject("menu"), State("Load", new PlayerPrefsGetBool { keys = new FsmString[] { "hint" }, variables = new[] { hint } }));
+        PlayerPrefs.SetInt("sound", 0);
+        FsmBool hint = new FsmBool("hint") { Value = true }, sound = new FsmBool("sound") { Value = true };
+        Fsm(new GameObject("menu"), State("Load", new PlayerPrefsGetBool { keys = new FsmString[] { "hint", "sound" }, variables = new[] { hint, sound } }));
         Frames(1);
-        Assert.True(hint.Value);
+        Assert.Equal((true, false), (hint.Value, sound.Value));
     }
 }
