@@ -7,10 +7,7 @@ using UnityEngine;
 public class PlayMakerFSM : MonoBehaviour {
     [SerializeField] Fsm fsm = new Fsm();
 
-    public Fsm Fsm {
-        get => fsm;
-        set { fsm = value; if (value != null) value.Component = this; }
-    }
+    public Fsm Fsm => fsm;
 
     public string FsmName {
         get => fsm.Name;

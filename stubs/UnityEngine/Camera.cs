@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.Camera (orthographic, 2-D) and UnityEngine.Screen (sizes the host sets).
 namespace UnityEngine {
     public class Camera : Behaviour {
-        public bool orthographic = true;
         public float orthographicSize = 5;
         public float aspect => (float)Screen.width / Screen.height;
 

@@ -9,7 +9,6 @@ namespace UnityEngine {
         internal bool awoken, started;
         public GameObject gameObject => m_GameObject;
         public Transform transform => m_GameObject.transform;
-        public string tag { get => m_GameObject.tag; set => m_GameObject.tag = value; }
         public override string name { get => m_GameObject.name; set => m_GameObject.name = value; }
         public Component GetComponent(Type type) => m_GameObject.GetComponent(type);
         public T GetComponent<T>() => m_GameObject.GetComponent<T>();
@@ -36,9 +35,6 @@ namespace UnityEngine {
             return c;
         }
         public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
-        public void StopCoroutine(IEnumerator routine) {
-            foreach (Coroutine c in coroutines) if (c.routine == routine) c.done = true;
-        }
         public void StopAllCoroutines() {
             foreach (Coroutine c in coroutines) c.done = true;
             coroutines.Clear();
@@ -59,7 +55,6 @@ namespace UnityEngine {
 
     public sealed class Coroutine : YieldInstruction {
         internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator routine;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         float waitUntil;
@@ -68,7 +63,6 @@ namespace UnityEngine {
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) {
             this.owner = owner;
-            this.routine = routine;
             stack.Push(routine);
         }
 

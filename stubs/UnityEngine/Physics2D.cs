@@ -25,13 +25,6 @@ namespace UnityEngine {
 
         // World shape: centre, unit axes and half sizes (a box), or a radius (a circle).
         internal abstract Shape shape { get; }
-        public Bounds bounds {
-            get {
-                Shape s = shape;
-                Vector2 e = s.Extents;
-                return new Bounds(new Vector3(s.c.x, s.c.y, transform.position.z), new Vector3(e.x * 2, e.y * 2, 0));
-            }
-        }
         internal bool Takes => !destroyed && enabled && gameObject.activeInHierarchy;
 
         // Fills results with the other colliders overlapping this one on the filter's layers.
@@ -75,14 +68,12 @@ namespace UnityEngine {
 
     public class Collision2D {
         public GameObject gameObject { get; internal set; }
-        public Collider2D collider { get; internal set; }
         public Vector2 relativeVelocity { get; internal set; }
     }
 
     public struct RaycastHit2D {
         public Collider2D collider { get; set; }
         public Vector2 point { get; set; }
-        public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
 
     public struct ContactFilter2D {
@@ -96,8 +87,6 @@ namespace UnityEngine {
         public float hx, hy, r;    // r < 0: a box
         public static Shape Circle(Vector2 c, float r) => new Shape { c = c, u = Vector2.right, v = Vector2.up, r = r };
         bool IsCircle => r >= 0;
-        public Vector2 Extents => IsCircle ? new Vector2(r, r)
-            : new Vector2(hx * Mathf.Abs(u.x) + hy * Mathf.Abs(v.x), hx * Mathf.Abs(u.y) + hy * Mathf.Abs(v.y));
         Vector2 Local(Vector2 p) { Vector2 d = p - c; return new Vector2(Vector2.Dot(d, u), Vector2.Dot(d, v)); }
         float Radius(Vector2 axis) => IsCircle ? r : hx * Mathf.Abs(Vector2.Dot(u, axis)) + hy * Mathf.Abs(Vector2.Dot(v, axis));
 
@@ -209,7 +198,7 @@ namespace UnityEngine {
             if (trigger) { Host.Send(go, "OnTrigger" + phase, other); return; }
             Rigidbody2D mine = to.attachedRigidbody, theirs = other.attachedRigidbody;
             Vector2 v = (theirs != null ? theirs.velocity : Vector2.zero) - (mine != null ? mine.velocity : Vector2.zero);
-            Host.Send(go, "OnCollision" + phase, new Collision2D { gameObject = other.gameObject, collider = other, relativeVelocity = v });
+            Host.Send(go, "OnCollision" + phase, new Collision2D { gameObject = other.gameObject, relativeVelocity = v });
         }
     }
 }

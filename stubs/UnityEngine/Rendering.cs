@@ -55,7 +55,6 @@ namespace UnityEngine {
                 }
                 return sharedMaterial;
             }
-            set { sharedMaterial = value; ownMaterial = true; }
         }
 
         public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
