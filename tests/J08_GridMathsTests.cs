@@ -53,6 +53,7 @@ public class J08_GridMathsTests {
         Assert.Equal(new Index(3, 0), g.Round(new Index(9, -4)));
         Assert.Equal(10, g.Edge().Count);
         Assert.Equal(new[] { (1, 1), (2, 1) }, Xy(g.Inner()));
+        Assert.Empty(new Grid(0, 0, 2, 5).Inner());
         Assert.Equal(new Grid(-1, -1, 6, 5), g.OuterGrid());
         Assert.Equal(18, g.Surround().Count);
         Assert.DoesNotContain(g.Surround(), i => g.Contains(i));

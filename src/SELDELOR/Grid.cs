@@ -269,9 +269,13 @@ namespace SELDELOR
             return new Grid(origin, size);
         }
 
-        // gets surrounded grid( that inner)
+        // gets surrounded grid( that inner), null when there is none
         public Grid InnerGrid()
         {
+            if (this.size.x <= 2 || this.size.y <= 2)
+            {
+                return null;
+            }
             Index origin = this.BottomLeft().UpperRight();
             origin = this.Round(origin);
             Index size = new Index(System.Math.Max(0, this.size.x - 2), System.Math.Max(0, this.size.y - 2));
@@ -311,7 +315,8 @@ namespace SELDELOR
         // gets inner indexes
         public System.Collections.Generic.List<Index> Inner()
         {
-            return InnerGrid().All();
+            Grid inner = InnerGrid();
+            return inner == null ? new System.Collections.Generic.List<Index>() : inner.All();
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
