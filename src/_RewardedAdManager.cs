@@ -18,6 +18,17 @@ public class _RewardedAdManager : MonoBehaviour {
 
     RequestRewardedVideo (rewardBasedVideo);
   }
+
+  void OnDestroy () {
+    RewardBasedVideoAd rewardBasedVideo = RewardBasedVideoAd.Instance;
+    rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+    rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+    rewardBasedVideo.OnAdOpening -= HandleRewardBasedVideoOpened;
+    rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStarted;
+    rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+    rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
+    rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
+  }
   public void RequestRewardedVideo (RewardBasedVideoAd rewardBasedVideo) {
 #if UNITY_ANDROID
     string rewardedUnitId = "ca-app-pub-3940256099942544/5224354917";

@@ -18,7 +18,7 @@ public class _SimpleTileBuilder : TileBuilder
 				Sprite sprite = sprites[UnityEngine.Random.Range(0, sprites.Length)];
 				renderer.sprite = sprite;
 				renderer.sortingLayerName = sortingLayerName;
-				renderer.sortingOrder = index;
+				renderer.sortingOrder = orderInLayer;
 				tileScript.size = sprite.bounds.size;
 				tileScript.pivot = sprite.pivot / sprite.pixelsPerUnit;
 			}

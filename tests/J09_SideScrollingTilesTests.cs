@@ -32,11 +32,12 @@ public class J09_SideScrollingTilesTests : SceneTest {
         var cam = MainCamera(); // view x -2.8125 .. 2.8125
         var b = Layer<_SimpleTileBuilder>(out var layer);
         b.sprites = new[] { Sp(200) }; // 2 x 1 units, pivot at the centre
+        b.orderInLayer = 3;
         Frames(1);
         var first = Tiles(layer);
         Assert.Equal(new[] { -3f, -1, 1, 3 }, Xs(layer));
         Assert.All(first, g => Assert.Equal(-0.5f, g.transform.position.y));
-        Assert.Equal(new[] { -2, -1, 1, 2 }, first.Select(g => g.GetComponent<SpriteRenderer>().sortingOrder));
+        Assert.All(first, g => Assert.Equal(3, g.GetComponent<SpriteRenderer>().sortingOrder));
 
         cam.transform.position = new Vector3(3, 0, -10);
         Frames(1);
