@@ -21,7 +21,7 @@ public class J14_GoogleAdsTests : SceneTest {
             State("Inter", new RequestInterstitialAd { _adManager = ads, isPlaying = false, adUnitId_Android = "inter" }).On("FINISHED", "Load"),
             State("Load", new RequestRewardedAd { eventLoaded = E("LOADED"), ifError = E("ERROR") }).On("LOADED", "Show"),
             State("Show", Show()).On("REWARD", "Done"),
-            State("Done"));
+            State("Done").On("LOADED", "Stale"), State("Stale"));
         pm.Fsm.Variables.StringVariables = new[] { new FsmString("type") };
         pm.Fsm.Variables.FloatVariables = new[] { new FsmFloat("amount") };
         var copy = new GameObject("ads").AddComponent<_AdManager>();
@@ -32,6 +32,8 @@ public class J14_GoogleAdsTests : SceneTest {
         Assert.Equal("coins", pm.Fsm.Variables.StringVariables[0].Value);
         Assert.Equal(10f, pm.Fsm.Variables.FloatVariables[0].Value);
         Assert.True(ads != null && copy == null && RewardBasedVideoAd.Instance.IsLoaded());
+        RewardBasedVideoAd.Instance.LoadAd(new AdRequest.Builder().Build(), "next");
+        Assert.Equal("Done", pm.Fsm.ActiveStateName);
     }
 
     [Fact]

@@ -97,10 +97,10 @@ public class J25_TweenTransformTests : MotionTest {
     }
 
     [Fact]
-    public void J25_TweenFollow_waits_for_a_target_then_reaims_when_it_moves() {
+    public void J25_TweenFollow_waits_for_a_target_then_reaims_when_it_moves_until_its_state_ends() {
         var target = At(4, 0);
         var v = new FsmGameObject();
-        var pm = Fsm(new GameObject(), State("Follow", new TweenFollow { targetObject = v, offset = Vector3.up, easeType = Linear, duration = 1 }));
+        var pm = Fsm(new GameObject(), State("Follow", new TweenFollow { targetObject = v, offset = Vector3.up, easeType = Linear, duration = 1 }).On("STOP", "Idle"), State("Idle"));
         F(2);
         Near(pm.transform.position, 0, 0);
         v.Value = target;
@@ -109,6 +109,11 @@ public class J25_TweenTransformTests : MotionTest {
         target.transform.position = new Vector3(0, 4, 0);
         F(6);
         Near(pm.transform.position, 0, 5);
+        target.transform.position = new Vector3(4, 4, 0);
+        F(3);
+        pm.Fsm.Event("STOP");
+        F(6);
+        Near(pm.transform.position, 2, 5);
     }
 
     [Fact]

@@ -17,6 +17,9 @@ public class J28_OrientSteerFlipTests : MotionTest {
                 new SetSameRotation { gameObject = Target(wing), target = G(ship) },
                 new ScaleXFlipToDestination { destination = new Vector3(-2, 0, 0) }).On("FINISHED", "Steer"),
             State("Steer", new Velocity2DRotateTowards { target = G(At(1000, 0)), rotationSpeed = 90f }));
+        var drifter = new GameObject("drifter", typeof(Rigidbody2D));
+        drifter.GetComponent<Rigidbody2D>().velocity = Vector2.up;
+        Fsm(drifter, State("Steer", new Velocity2DRotateTowards { target = new FsmGameObject(), rotationSpeed = 90f }));
         F(1);
         Assert.Equal("Steer", S(pm));
         Near(ship.transform.right, 0, 1);
@@ -26,12 +29,16 @@ public class J28_OrientSteerFlipTests : MotionTest {
         F(3);
         Assert.True(Mathf.Abs(Vector2.SignedAngle(Vector2.right, body.velocity)) < 0.5f);
         Assert.Equal(3, body.velocity.magnitude, 3);
+        Assert.Equal(Vector2.up, drifter.GetComponent<Rigidbody2D>().velocity);
+        Assert.Empty(Host.Exceptions);
     }
 
     [Fact]
     public void J28_RotateTowards_turns_its_head_at_capped_speed_UpAxisLookAt2D_points_up() {
         var go = new GameObject();
         var u = new GameObject();
+        u.transform.SetParent(new GameObject().transform);
+        u.transform.parent.rotation = Quaternion.Euler(0, 0, 90);
         Fsm(go, State("Turn", new TransformRotateTowards { target = G(At(5, 0)), rotationSpeed = 90f, head = new FsmEnum { Value = Head.Up } },
             new UpAxisLookAt2D { target = Target(u), direction = new Vector2(-1, 1) }));
         F(2);

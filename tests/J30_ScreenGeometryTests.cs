@@ -35,7 +35,7 @@ public class J30_ScreenGeometryTests : SceneTest {
 
         Assert.Equal(new Rect(-1.8125f, -3, 5.625f, 10), view.Value);
         Assert.Equal(6, top.Value);
-        Assert.Equal(-4, bottom.Value); // yMin - gap, as written (gaps.md D)
+        Assert.Equal(-2, bottom.Value);
         Assert.Equal(new Vector3(-1.3125f, 6, 0), a.transform.position);
         Assert.Equal(new Vector3(3.3125f, -2, 0), b.transform.position);
         Assert.Equal(5, size.Value);

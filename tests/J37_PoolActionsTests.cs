@@ -41,7 +41,7 @@ public class J37_PoolActionsTests : SceneTest {
     }
 
     [Fact]
-    public void J37_RandomNewInCircle_spawns_on_the_circle_per_interval_until_left() {
+    public void J37_RandomNewInCircle_spawns_in_the_circle_per_interval_until_left() {
         Pool();
         var c = new Vector3(1, 2, 0);
         var slow = Fsm(At(0), State("Rain", new GamePoolRandomNewInCircle { objectType = Gem, center = c, radius = 2, count = 5, interval = .5f }).On("STOP", "Idle"), State("Idle"));
@@ -52,7 +52,7 @@ public class J37_PoolActionsTests : SceneTest {
         slow.Fsm.Event("STOP");
         Frames(120);
         Assert.Equal(2, Live);
-        Assert.All(GameObject.FindGameObjectsWithTag("Gem"), o => Assert.Equal(2, (o.transform.position - c).magnitude, 4));
+        Assert.All(GameObject.FindGameObjectsWithTag("Gem"), o => Assert.True((o.transform.position - c).magnitude <= 2 && o.transform.position.z == c.z));
     }
 
     [Fact]

@@ -65,20 +65,21 @@ public class J38_CollectionsAndEventsTests : SceneTest {
     }
 
     [Fact]
-    public void J38_FindClosestOne_ends_its_search_with_its_state_and_a_missing_collection_throws_nothing() {
+    public void J38_FindClosestOne_ends_its_search_with_its_state_and_a_missing_collection_is_not_found() {
         var col = At(0).AddComponent<_GameObjectList>();
         var closest = new FsmGameObject();
         var pm = Fsm(At(0), State("Hunt", new FindClosestOne { collectionObject = G(col.gameObject), storeClosest = closest, interval = .5f,
                 ifFound = E("FOUND"), ifNotFound = E("NONE") }).On("NONE", "Rest").On("FOUND", "Hunt"),
             State("Rest").On("FOUND", "Hunt").On("LOSE", "Lost"),
-            State("Lost", new FindClosestOne { collectionObject = new FsmGameObject(), storeClosest = closest }));
+            State("Lost", new FindClosestOne { collectionObject = new FsmGameObject(), storeClosest = closest, ifNotFound = E("GONE") }).On("GONE", "Gone"),
+            State("Gone"));
         Frames(1);
         Assert.Equal("Rest", pm.Fsm.ActiveStateName);
         col.Add(At(3));
         Frames(90);
         Assert.Equal(("Rest", (GameObject)null), (pm.Fsm.ActiveStateName, closest.Value));
         pm.Fsm.Event("LOSE");
-        Assert.Equal("Lost", pm.Fsm.ActiveStateName);
+        Assert.Equal("Gone", pm.Fsm.ActiveStateName);
         Assert.Empty(Host.Exceptions);
     }
 }

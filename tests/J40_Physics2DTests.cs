@@ -70,6 +70,7 @@ public class J40_Physics2DTests : SceneTest {
                 new SimpleLinecast2D { toGameObject = new FsmGameObject { Value = At("goal", 0, 10, 3) }, layerMask = new FsmInt[] { 8 }, storeDidHit = didHit, storeHitPoint = at }).On("FINISHED", "Sense"),
             State("Sense", new OverlapCircle2D { point = new FsmGameObject { Value = eye }, radius = 2.5f, layer = 8, sendEvent = E("NEAR"), storeCollider = seen, everyFrame = true }).On("NEAR", "Near"),
             State("Near"));
+        var blind = Fsm(At("blind", 0, 3, 3), State("Blind", new OverlapCircle2D { point = new FsmGameObject(), radius = 2.5f, layer = 8, sendEvent = E("NEAR"), everyFrame = true }));
         Frames(3);
         Assert.True(didHit.Value);
         Assert.True((at.Value - new Vector2(4, 3)).magnitude < 1e-4f, at.Value.ToString());
@@ -79,5 +80,7 @@ public class J40_Physics2DTests : SceneTest {
         Frames(1);
         Assert.Equal("Near", pm.Fsm.ActiveStateName);
         Assert.Same(wall, seen.Value);
+        Assert.Equal("Blind", blind.Fsm.ActiveStateName);
+        Assert.Empty(Host.Exceptions);
     }
 }

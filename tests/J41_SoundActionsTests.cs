@@ -54,11 +54,11 @@ public class J41_SoundActionsTests : SceneTest {
             State("End"));
         Frames(1);
         var b = (_SoundManager.ID)blast.Value;
-        Assert.True(b == Explosion01 || b == Explosion02, b.ToString());
+        Assert.InRange(b, Explosion01, Explosion03);
         Assert.InRange(Src(m, b).pitch, 0.5f, 0.6f);
         Assert.Equal(GotGem, gem.Value);
         Assert.InRange(Src(m, GotGem).pitch, 1.5f, 2f);
-        Assert.InRange((_SoundManager.ID)next.Value, AlarmBeep, ShieldSetUp);
+        Assert.InRange((_SoundManager.ID)next.Value, AlarmBeep, ShieldImpact);
         var playing = new[] { b, GotGem, Explosion03 };
         Assert.All(m.sounds, s => Assert.Equal(playing.Contains(s.id), s.source.isPlaying));
         pm.Fsm.Event("END");

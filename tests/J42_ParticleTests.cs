@@ -15,7 +15,11 @@ public class J42_ParticleTests : SceneTest {
             State("Burning", new PlayOrStopParticleSystem(), new IsParticleSystemAlive { storeResult = alive },
                 new WaitUntilParticleSystemIsNotAlive { eventTarget = new FsmEventTarget(), eventIfNotAlive = FsmEvent.GetFsmEvent("GONE") }).On("GONE", "Gone"),
             State("Gone"));
+        var check = Fsm(new GameObject("none"), State("Check", new IsParticleSystemAlive { storeResult = new FsmBool() },
+            new PlayOrStopParticleSystem { target = Target(null) }).On("FINISHED", "Checked"), State("Checked"));
         Frames(1, 0.1f);
+        Assert.Equal("Checked", check.Fsm.ActiveStateName);
+        Assert.Empty(Host.Exceptions);
         Assert.False(alive.Value);
         pm.Fsm.Event("FIRE");
         Assert.True(alive.Value);

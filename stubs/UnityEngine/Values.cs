@@ -125,9 +125,5 @@ namespace UnityEngine {
             get { double a = rnd.NextDouble() * 2 * System.Math.PI, r = System.Math.Sqrt(rnd.NextDouble());
                 return new Vector2((float)(r * System.Math.Cos(a)), (float)(r * System.Math.Sin(a))); }
         }
-        public static Vector3 onUnitSphere {
-            get { double z = rnd.NextDouble() * 2 - 1, a = rnd.NextDouble() * 2 * System.Math.PI, r = System.Math.Sqrt(1 - z * z);
-                return new Vector3((float)(r * System.Math.Cos(a)), (float)(r * System.Math.Sin(a)), (float)z); }
-        }
     }
 }

@@ -110,7 +110,7 @@ namespace HutongGames.PlayMaker.Actions {
     public override void OnEnter () {
       int from = (int) (_SoundManager.ID) fromID.Value;
       int to = (int) (_SoundManager.ID) toID.Value;
-      int id = UnityEngine.Random.Range (from, to);
+      int id = UnityEngine.Random.Range (from, to + 1);
       current = (_SoundManager.ID) id;
       storeID.Value = (System.Enum) current;
 

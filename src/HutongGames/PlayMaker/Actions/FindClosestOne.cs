@@ -30,6 +30,7 @@ namespace HutongGames.PlayMaker.Actions
         public override void OnEnter()
         {
             go = Fsm.GetOwnerDefaultTarget(gameObject);
+            collection = null;
 
             GameObject g = collectionObject.Value;
             if(g !=null && go != null)
@@ -41,9 +42,9 @@ namespace HutongGames.PlayMaker.Actions
                         coroutine = StartCoroutine(DoFind());
                     else
                         DoFind();
-                    Find();
                 }
             }
+            Find();
         }
 
         System.Collections.IEnumerator DoFind()
@@ -62,6 +63,7 @@ namespace HutongGames.PlayMaker.Actions
 
             FsmEvent tEvent = ifNotFound;
 
+            if (collection != null)
             foreach (var kv in collection)
             {
                 if (kv != null)

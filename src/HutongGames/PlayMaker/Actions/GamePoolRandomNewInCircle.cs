@@ -27,7 +27,7 @@ namespace HutongGames.PlayMaker.Actions {
 			for (int i = 0; i < n; i++) {
 				GameObject o = MonoSingleton<_GamePool>.Instance.New((_GamePool.Type)objectType.Value);
 				if (o != null) {
-					o.transform.position = this.center.Value + Random.onUnitSphere * this.radius.Value;
+					o.transform.position = this.center.Value + (Vector3)(Random.insideUnitCircle * this.radius.Value);
 				}
 				Debug.Log("...gen gem: " + i);
 

@@ -28,7 +28,7 @@ namespace HutongGames.PlayMaker.Actions
 
         void Do()
         {
-            storeY.Value = viewportRect.Value.yMin - bottomGap.Value;
+            storeY.Value = viewportRect.Value.yMin + bottomGap.Value;
         }
 
         public override void Reset()

@@ -36,7 +36,7 @@ namespace HutongGames.PlayMaker.Actions
                 var fsmEventData = storePointerEventData.Value as FsmPointerEventData;
                 if (null == fsmEventData)
                 {
-                    fsmEventData = new FsmPointerEventData();
+                    fsmEventData = ScriptableObject.CreateInstance<FsmPointerEventData>();
                     storePointerEventData.Value = fsmEventData;
                 }
 

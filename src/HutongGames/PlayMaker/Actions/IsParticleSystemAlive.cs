@@ -39,6 +39,8 @@ namespace HutongGames.PlayMaker.Actions
             {
                 storeResult.Value = isAlive;
             }
+
+            Finish();
        }
 
 		public override void Reset()

@@ -14,6 +14,7 @@ namespace HutongGames.PlayMaker.Actions {
 		
 		public override void OnEnter () {
             var pointGameObject= point.Value;
+            pointTransform= null;
             if(pointGameObject != null)
             {
                 pointTransform= pointGameObject.transform;
@@ -24,6 +25,7 @@ namespace HutongGames.PlayMaker.Actions {
         }
 		
         void Do() {
+            if(pointTransform == null) return;
             var collider= Physics2D.OverlapCircle(pointTransform.position, radius.Value, 1 << layer);
                 
             if(collider != null) {

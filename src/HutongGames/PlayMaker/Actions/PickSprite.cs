@@ -28,7 +28,7 @@ namespace HutongGames.PlayMaker.Actions
             var list= sprites.Values;
             if(list != null && list.Length >0)
             {
-                int i= index.Value %list.Length;
+                int i= (index.Value %list.Length + list.Length) %list.Length;
                 sprite= list[i] as Sprite;
             }
 

@@ -19,7 +19,7 @@ namespace HutongGames.PlayMaker.Actions
 		public override void OnEnter ()
 		{
 			GameObject gameOb = Fsm.GetOwnerDefaultTarget(target);
-			particleSys = gameOb.GetComponent<ParticleSystem>();
+			particleSys = gameOb != null ? gameOb.GetComponent<ParticleSystem>() : null;
 
 			if(particleSys != null)
 			{

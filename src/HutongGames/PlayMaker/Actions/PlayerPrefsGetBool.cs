@@ -20,7 +20,7 @@ namespace HutongGames.PlayMaker.Actions {
 
         public override void OnEnter () {
             for (int i = 0; i < keys.Length; i++) {
-                if (!keys [i].IsNone || !keys [i].Value.Equals (string.Empty)) {
+                if (!keys [i].IsNone && !keys [i].Value.Equals (string.Empty)) {
                     int d = variables [i].Value.ToInt ();
                     var val= PlayerPrefs.GetInt(keys [i].Value, variables [i].IsNone? 0: d);
                     variables [i].Value = val.ToBool();

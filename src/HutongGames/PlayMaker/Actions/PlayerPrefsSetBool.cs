@@ -20,7 +20,7 @@ namespace HutongGames.PlayMaker.Actions {
 
         public override void OnEnter () {
             for (int i = 0; i < keys.Length; i++) {
-                if (!keys [i].IsNone || !keys [i].Value.Equals (string.Empty)) {
+                if (!keys [i].IsNone && !keys [i].Value.Equals (string.Empty)) {
                     int d= values [i].Value.ToInt ();
                     PlayerPrefs.SetInt (keys [i].Value, values [i].IsNone? 0: d);
                     Debug.Log("PlayerPrefsSetBool.i: + i"+i+" .key: " +keys [i].Value+" .intValue: " +d+" .boolValue: " +values [i].Value);

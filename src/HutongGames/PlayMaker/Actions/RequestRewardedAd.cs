@@ -19,6 +19,12 @@ namespace HutongGames.PlayMaker.Actions {
       RequestRewardedVideo (rewardBasedVideo);
     }
 
+    public override void OnExit () {
+      RewardBasedVideoAd rewardBasedVideo = RewardBasedVideoAd.Instance;
+      rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+      rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+    }
+
     public override void Reset () {
       eventLoaded = null;
       ifError = null;

@@ -42,8 +42,8 @@ namespace HutongGames.PlayMaker.Actions
 		public bool stopWhenExit = true;
 
 		/// <summary>
-		/// Holds the fade tweens started on enter. OnExit empties it only when stopWhenExit is set,
-		/// and Reset always empties it.
+		/// Holds the fade tweens started on enter. OnExit kills them first when stopWhenExit is set,
+		/// then empties it; Reset empties it too.
 		/// </summary>
 		private System.Collections.Generic.List<Tweener> tweeners = new System.Collections.Generic.List<Tweener>();
 
@@ -106,9 +106,9 @@ namespace HutongGames.PlayMaker.Actions
 						tween.Kill(false);
 					}
 				}
-
-				tweeners.Clear();
 			}
+
+			tweeners.Clear();
 		}
 
 		public override void Reset()

@@ -59,9 +59,9 @@ namespace HutongGames.PlayMaker.Actions
 		public override void Reset()
 		{
 			duration = null;
-			punch = null;
-			vibrato = null;
-			elasticity = null;
+			punch = Vector3.one;
+			vibrato = 10;
+			elasticity = 90f;
         }
 	}
 }

@@ -67,11 +67,11 @@ namespace HutongGames.PlayMaker.Actions
 		public override void Reset()
 		{
 			duration = null;
-			strength = null;
-			vibrato = null;
-			randomness = null;
-			snapping = null;
-			fadeOut = null;
+			strength = Vector3.one;
+			vibrato = 10;
+			randomness = 90f;
+			snapping = false;
+			fadeOut = true;
         }
 	}
 }

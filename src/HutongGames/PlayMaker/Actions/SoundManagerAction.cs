@@ -70,9 +70,9 @@ namespace HutongGames.PlayMaker.Actions{
 			int from = (int)(_SoundManager.ID)fromID.Value;
 			int to = (int)(_SoundManager.ID)toID.Value;
 			
-			// With int arguments Random.Range leaves out the upper bound, so toID itself is never
-			// picked; e.g. IDs 3 to 6 give 3, 4 or 5, and equal IDs give that ID.
-			int result = Random.Range(from,to);
+			// With int arguments Random.Range leaves out the upper bound, so to + 1 lets toID itself be
+			// picked; e.g. IDs 3 to 6 give 3, 4, 5 or 6, and equal IDs give that ID.
+			int result = Random.Range(from,to + 1);
 			
 			storeID.Value = (_SoundManager.ID)result;
 			

@@ -79,6 +79,14 @@ namespace HutongGames.PlayMaker.Actions
 		}
 
 
+		public override void OnExit ()
+		{
+			if (tweener != null) {
+				tweener.Kill ();
+				tweener = null;
+			}
+		}
+
 		public override void OnPreprocess ()
 		{
 			Fsm.HandleLateUpdate = true;

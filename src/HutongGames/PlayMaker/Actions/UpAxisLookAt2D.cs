@@ -18,7 +18,7 @@ namespace HutongGames.PlayMaker.Actions
             GameObject go = base.Fsm.GetOwnerDefaultTarget(target);
             if (go != null)
             {
-                go.transform.localRotation = Quaternion.LookRotation(go.transform.forward, direction.Value.normalized);
+                go.transform.rotation = Quaternion.LookRotation(go.transform.forward, direction.Value.normalized);
             }
             base.Finish();            
         }

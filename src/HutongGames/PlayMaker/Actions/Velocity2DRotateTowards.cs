@@ -41,7 +41,7 @@ namespace HutongGames.PlayMaker.Actions
 
 		void AimToTarget ()
 		{
-			if (body != null) {
+			if (body != null && tTransform != null) {
 				Vector2 oldVelocity = body.velocity;
 				Vector3 newVel = tTransform.position - oTransform.position;
 
