@@ -272,13 +272,13 @@ namespace SELDELOR
         // gets surrounded grid( that inner), null when there is none
         public Grid InnerGrid()
         {
-            if (this.size.x <= 2 || this.size.y <= 2)
-            {
-                return null;
-            }
             Index origin = this.BottomLeft().UpperRight();
             origin = this.Round(origin);
             Index size = new Index(System.Math.Max(0, this.size.x - 2), System.Math.Max(0, this.size.y - 2));
+            if (size.x == 0 || size.y == 0)
+            {
+                return null;
+            }
             return new Grid(origin, size);
         }
 
