@@ -19,7 +19,7 @@ namespace SELDELOR {
 		public virtual T New() {
 			T o = null;
 			if (this.prefab != null) {
-				o = (T)GameObject.Instantiate(this.prefab);
+				o = GameObject.Instantiate(this.prefab);
 			}
 
 			return o;
@@ -56,7 +56,7 @@ namespace SELDELOR {
 		}
 
 		public override T New() {
-			return this.Prefab == null ? null : (T)GameObject.Instantiate(this.Prefab, this.position, this.quaternion);
+			return this.Prefab == null ? null : GameObject.Instantiate(this.Prefab, this.position, this.quaternion);
 		}
 	}
 }

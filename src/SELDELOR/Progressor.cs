@@ -47,7 +47,7 @@ namespace SELDELOR
 				float ratio = 0.0f;
 				int total = to >= from ? to - from : from - to;
 				int step = progress >= from ? progress - from : from - progress;
-				ratio = total == 0 ? 0.0f : (float)(step)/(float)(total);
+				ratio = total == 0 ? 0.0f : (float)step/total;
 				if(ratio > 1.0f){ ratio = 1.0f;}
 				return ratio;
 			}
