@@ -326,8 +326,7 @@ namespace SELDELOR
 
         public System.Collections.Generic.IEnumerator<Index> GetEnumerator()
         {
-            GridEnumerator e = new GridEnumerator(this);
-            return e;
+            return new GridEnumerator(this);
         }
 
         public override bool Equals(System.Object obj)

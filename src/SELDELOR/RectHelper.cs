@@ -120,7 +120,6 @@ namespace SELDELOR
         /// </summary>
         public static Rect? FromString(string values, params char[] separators)
         {
-            Rect? rect = null;
             try
             {
                 var vals = values.Split(separators);
@@ -138,7 +137,7 @@ namespace SELDELOR
             {
                 Debug.LogError(ex);
             }
-            return rect;
+            return null;
         }
 
         /// <summary>

@@ -36,8 +36,7 @@ namespace SELDELOR
 			Index end = grid.TopRight();
 			Rect _start = m_IndexAndRect.FindRect(start);
 			Rect _end = m_IndexAndRect.FindRect(end);
-			Rect spaceRect = Rect.MinMaxRect(_start.min.x, _start.min.y, _end.max.x, _end.max.y);
-			return spaceRect;
+			return Rect.MinMaxRect(_start.min.x, _start.min.y, _end.max.x, _end.max.y);
 		}
 	}
 
