@@ -8,14 +8,14 @@ namespace SELDELOR
         // is this gridDirection valid
         public static bool IsValid(this GridDirection direction)
         {
-            return (int)direction > -1 && (int)direction < 8;
+            return (int)direction > -1 && (int)direction < Index.NEIGHBOUR_COUNT;
         }
 
         // gets the opposite gridDirection
         public static GridDirection Opposite(this GridDirection direction)
         {
             int opposite = (int)direction + 4;
-            opposite %= 8; 
+            opposite %= Index.NEIGHBOUR_COUNT;
             return (GridDirection)opposite;
         }
 
@@ -26,7 +26,7 @@ namespace SELDELOR
         public static IList<GridDirection> TurnTo(this GridDirection src, GridDirection dest, out bool clockwise)
         {
             List<GridDirection> path = new List<GridDirection>();
-            int num = 8;
+            int num = Index.NEIGHBOUR_COUNT;
             int diff = (int)src - (int)dest;
             diff = diff < 0 ? diff + num : diff;
             clockwise = diff >= 4;
