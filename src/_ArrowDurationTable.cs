@@ -11,25 +11,25 @@ public class _ArrowDurationTable : MonoBehaviour
 	public float[] PowerDurations = new float[0];
 
 	public float GetHSwayDuration(int arrowLevel){
-		return GetSpeed(arrowLevel,HSwayDurations);
+		return GetDuration(arrowLevel,HSwayDurations);
 	}
 
 	public float GetVSwayDuration(int arrowLevel){
-		return GetSpeed(arrowLevel,VSwayDurations);
+		return GetDuration(arrowLevel,VSwayDurations);
 	}
 
 	public float GetPowerDuration(int arrowLevel){
-		return GetSpeed(arrowLevel,PowerDurations);
+		return GetDuration(arrowLevel,PowerDurations);
 	}
 
-	float GetSpeed(int arrowLevel,float[] speeds){
-		float speed = 0;
+	float GetDuration(int arrowLevel,float[] durations){
+		float duration = 0;
 		// Levels outside the array, negative ones included, return 0; e.g. with the default
 		// HSwayDurations of {100}, level 0 gives 100 and level 1 gives 0.
-		if(arrowLevel >=0 && arrowLevel < speeds.Length){
-			speed = speeds[arrowLevel];
+		if(arrowLevel >=0 && arrowLevel < durations.Length){
+			duration = durations[arrowLevel];
 		}
-		return speed;
+		return duration;
 	}
 
 

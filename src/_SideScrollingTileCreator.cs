@@ -10,14 +10,14 @@ public class _SideScrollingTileCreator : TileCreator
 	public override ITile New (int index, Transform parent)
 	{
 		ITile tile = null;
-		GameObject gameObject = MonoSingleton< _GamePool>.Instance.New(tileType);
-		if(gameObject != null)
+		GameObject tileObject = MonoSingleton< _GamePool>.Instance.New(tileType);
+		if(tileObject != null)
 		{ 
-			tile = gameObject.GetComponent<_SideScrollingTile>();
+			tile = tileObject.GetComponent<_SideScrollingTile>();
 			tile.Attach(parent);
 			if(builder != null)
 			{
-				builder.Build(index, gameObject);
+				builder.Build(index, tileObject);
 			}
 		}
 		return tile;
