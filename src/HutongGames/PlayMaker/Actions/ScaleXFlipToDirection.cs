@@ -37,8 +37,8 @@ namespace HutongGames.PlayMaker.Actions
 		{
 			if(oTransform != null)
 			{
-				var isDstLeft = direction.Value.x < 0;
-				var sign = (isDstLeft == isLeftward)? 1 : -1;
+				var isDirLeft = direction.Value.x < 0;
+				var sign = (isDirLeft == isLeftward)? 1 : -1;
 				Flip(sign);
 			}
 		}

@@ -43,13 +43,12 @@ namespace HutongGames.PlayMaker.Actions
 		{
 			if (body != null && tTransform != null) {
 				Vector2 oldVelocity = body.velocity;
-				Vector3 newVel = tTransform.position - oTransform.position;
+				Vector3 toTarget = tTransform.position - oTransform.position;
 
 				// The rate in degrees per second becomes radians for this step: 90 at a 0.02 s
 				// step allows about 0.0314 radians; the zero magnitude delta keeps speed
 				// unchanged.
-				Vector3 v3 = Vector3.RotateTowards (oldVelocity, newVel, rotationSpeed.Value * Mathf.Deg2Rad * Time.deltaTime, 0);
-				body.velocity = v3;
+				body.velocity = Vector3.RotateTowards (oldVelocity, toTarget, rotationSpeed.Value * Mathf.Deg2Rad * Time.deltaTime, 0);
 			}
 		}
 

@@ -44,8 +44,8 @@ namespace HutongGames.PlayMaker.Actions {
     private UnityEngine.Vector3 UpdatePosition () {
       var targetPosition = iTransform.position + (UnityEngine.Vector3) steer.Value;
       var dir = targetPosition - oTransform.position;
-      targetPosition = UnityEngine.Vector3.ClampMagnitude (dir, maxRadius.Value);
-      iTransform.position = targetPosition + oTransform.position;
+      var clampedOffset = UnityEngine.Vector3.ClampMagnitude (dir, maxRadius.Value);
+      iTransform.position = clampedOffset + oTransform.position;
       return dir.normalized;
     }
 
