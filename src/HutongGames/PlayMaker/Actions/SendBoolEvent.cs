@@ -30,8 +30,7 @@ namespace HutongGames.PlayMaker.Actions
 
 		void Do ()
 		{
-			var cond = condition.Value;
-			if(cond)
+			if(condition.Value)
 			{
 				Fsm.Event( target, ifTrue );
 			}

@@ -21,8 +21,7 @@ namespace HutongGames.PlayMaker.Actions
                 var relativeTarget = Fsm.GetOwnerDefaultTarget(relative);
                 if (relativeTarget != null)
                 {
-                    var newPosition = relativeTarget.transform.position + offset.Value;
-                    go.transform.position = newPosition;
+                    go.transform.position = relativeTarget.transform.position + offset.Value;
                 }
             }
 			Finish();

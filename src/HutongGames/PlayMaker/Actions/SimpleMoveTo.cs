@@ -12,7 +12,6 @@ namespace HutongGames.PlayMaker.Actions {
         public FsmEvent onComplete;
 
         private Transform oTranform;
-        private Vector3 temp;
 
         public override void OnEnter() {
             GameObject ownerObj = Fsm.GetOwnerDefaultTarget( gameObject );
@@ -42,8 +41,7 @@ namespace HutongGames.PlayMaker.Actions {
                 if ( destination.Value == oTranform.position ) {
                     OnComplete();
                 } else {
-                    temp = Vector3.MoveTowards( oTranform.position, destination.Value, speed.Value * Time.deltaTime );
-                    oTranform.position = temp;
+                    oTranform.position = Vector3.MoveTowards( oTranform.position, destination.Value, speed.Value * Time.deltaTime );
                 }
             }
         }
