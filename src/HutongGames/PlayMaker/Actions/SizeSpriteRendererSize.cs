@@ -21,7 +21,7 @@ namespace HutongGames.PlayMaker.Actions {
 		public override void OnEnter() {
 			var owner = base.Fsm.GetOwnerDefaultTarget(gameObject);
 			if (owner != null) {
-				// A missing owner or renderer leaves the field null, and Do then changes nothing.
+				// A missing renderer leaves the field null, and Do then changes nothing.
 				spriteRenderer = owner.GetComponent<SpriteRenderer> ();
 			}
 			Do ();

@@ -1,9 +1,10 @@
 /*
  * Three PlayMaker actions drive the shared _SoundManager from state machines. The first plays a
  * sound when its state is entered and can stop it on exit. The second stores a random sound ID
- * from a range into a variable. The third replays a sound on a timer until its state exits. All
- * three reach the manager through MonoSingleton<_SoundManager>.Instance, so that instance must be
- * set before any of these states is entered.
+ * from a range into a variable. The third replays a sound on a timer, a set number of times or, by
+ * default, until its state exits. The first and third reach the manager through
+ * MonoSingleton<_SoundManager>.Instance, so that instance must be set before their states are
+ * entered; the second only uses the _SoundManager.ID enum.
  */
 using UnityEngine;
 using System.Collections;
