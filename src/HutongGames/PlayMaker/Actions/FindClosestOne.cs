@@ -59,20 +59,20 @@ namespace HutongGames.PlayMaker.Actions
         GameObject Find()
         {
             GameObject closest = null;
-            float distance = float.MaxValue;
+            float closestSqrDistance = float.MaxValue;
 
             FsmEvent tEvent = ifNotFound;
 
             if (collection != null)
-            foreach (var kv in collection)
+            foreach (var candidate in collection)
             {
-                if (kv != null)
+                if (candidate != null)
                 {
-                    float d = go.SqrDistance(kv);
-                    if (d < distance)
+                    float d = go.SqrDistance(candidate);
+                    if (d < closestSqrDistance)
                     {
-                        closest = kv;
-                        distance = d;
+                        closest = candidate;
+                        closestSqrDistance = d;
                         tEvent = ifFound;
                     }
                 }

@@ -31,8 +31,8 @@ namespace HutongGames.PlayMaker.Actions {
             if(go1 != null && go2 != null)
             if(go1.transform != null && go2.transform != null)
             {
-                float i = (go1.transform.position - go2.transform.position).magnitude;
-                storeResult.Value = i > distance.Value;
+                float dist = (go1.transform.position - go2.transform.position).magnitude;
+                storeResult.Value = dist > distance.Value;
                 if(storeResult.Value)
                     Fsm.Event (isGreater);
                 else Fsm.Event (isNotGreater);
