@@ -69,7 +69,7 @@ namespace HutongGames.PlayMaker.Actions {
 
     public override void OnEnter () {
       current = (_SoundManager.ID) sid.Value;
-      storeID.Value = (System.Enum) current;
+      storeID.Value = current;
 
       if (minPitch.IsNone || maxPitch.IsNone)
         MonoSingleton<_SoundManager>.Instance.Play (current);
@@ -112,7 +112,7 @@ namespace HutongGames.PlayMaker.Actions {
       int to = (int) (_SoundManager.ID) toID.Value;
       int id = UnityEngine.Random.Range (from, to + 1);
       current = (_SoundManager.ID) id;
-      storeID.Value = (System.Enum) current;
+      storeID.Value = current;
 
       if (minPitch.IsNone || maxPitch.IsNone)
         MonoSingleton<_SoundManager>.Instance.Play (current);

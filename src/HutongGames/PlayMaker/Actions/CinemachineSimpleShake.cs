@@ -51,9 +51,9 @@ namespace HutongGames.PlayMaker.Actions
 
 		private IEnumerator Shake()
 		{
-			// The bool cast uses Unity's object test. A camera with no Perlin noise component
+			// The test uses Unity's object bool conversion. A camera with no Perlin noise component
 			// skips the shake and goes straight to the event.
-			if ((bool)virtualCameraNoise)
+			if (virtualCameraNoise)
 			{
 				virtualCameraNoise.m_AmplitudeGain = amplitude.Value;
 				virtualCameraNoise.m_FrequencyGain = frequency.Value;
