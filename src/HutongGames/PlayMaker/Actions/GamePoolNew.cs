@@ -17,8 +17,7 @@ namespace HutongGames.PlayMaker.Actions {
 			if (o != null) {
 				GameObject r = Fsm.GetOwnerDefaultTarget(relative);
 				if (r != null) {
-					Vector3 pos = r.transform.position + position.Value;
-					o.transform.position = pos;
+					o.transform.position = r.transform.position + position.Value;
 				}
 				else {
 					o.transform.position = position.Value;

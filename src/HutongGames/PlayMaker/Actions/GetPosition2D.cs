@@ -41,8 +41,7 @@ namespace HutongGames.PlayMaker.Actions
         {
             GameObject go = Fsm.GetOwnerDefaultTarget(gameObject);
             if (go == null) { return; }
-            Vector3 position = (space == Space.World) ? go.transform.position : go.transform.localPosition;
-            vector.Value = position;
+            vector.Value = (space == Space.World) ? go.transform.position : go.transform.localPosition;
         }
     }
 }
