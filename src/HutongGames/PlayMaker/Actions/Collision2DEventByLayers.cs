@@ -88,7 +88,7 @@ namespace HutongGames.PlayMaker.Actions
 
 		public override void OnEnter()
 		{
-			// When the gameObject paramater is left to None (owner default), the callback cannot
+			// When the gameObject parameter is left to None (owner default), the callback cannot
 			// be forwarded from the PlayMakerFSM.OnCollisionEnter  callback (because PlayMakerFSM.OnCollisionEnter isn't called)
 			// simple workaround :  do nothing in OnEnter and let DoCollisionEnter handle the calls as normal
 
@@ -100,7 +100,7 @@ namespace HutongGames.PlayMaker.Actions
 			// if the cached proxy is null,
 			// either first time or gameObject.OwnerOption == OwnerDefaultOption.SpecifyGameObject :
 			//  - first case  : the proxy needs to be set
-			//  - second case : the gameObject can be modified between 02 OnEnter() (ex, through a SetProperty)
+			//  - second case : the gameObject can be modified between two OnEnter() calls (ex, through a SetProperty)
 
 			if (cachedProxy == null)
 			{
@@ -118,15 +118,13 @@ namespace HutongGames.PlayMaker.Actions
 
 		public override void OnExit()
 		{
-			// only need collision handling when OwnerOption == UseOwner
+			// The owner path added no proxy handler, so there is nothing to remove.
 			if (gameObject.OwnerOption == OwnerDefaultOption.UseOwner)
 			{
 				return;
 			}
 
-			// Removes the handler from the proxy found at the last lookup. This has to happen
-			// before the OnChange subscription is dropped, so the current object stops forwarding
-			// collisions.
+			// Removes the handler from the proxy found at the last lookup.
 			RemoveCallback();
 			gameObject.GameObject.OnChange -= UpdateCallback;
 		}
